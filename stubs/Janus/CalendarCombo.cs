@@ -1,0 +1,98 @@
+// Stand-in for Janus.Windows.CalendarCombo (Janus WinForms date box), only what HosServices uses.
+// A TextBox whose text is always Value formatted (CustomFormat, culture-independent, when DateFormat
+// is Custom, else the short date); typed text is read back into Value when the box is left.
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Janus.Windows.CalendarCombo
+{
+    public enum DateFormat
+    {
+        Short,
+        Custom
+    }
+
+    public class DropDownCalendarSettings
+    {
+        public string Name { get; set; }
+    }
+
+    public class CalendarCombo : TextBox
+    {
+        private DateTime value = DateTime.Today;
+        private DateFormat dateFormat = DateFormat.Short;
+        private string customFormat = "";
+
+        public CalendarCombo()
+        {
+            ShowText();
+        }
+
+        public DropDownCalendarSettings DropDownCalendar { get; } = new DropDownCalendarSettings();
+
+        public bool ShowDropDown { get; set; }
+
+        public bool UseCompatibleTextRendering { get; set; }
+
+        public DateTime Value
+        {
+            get { return value; }
+            set
+            {
+                this.value = value;
+                ShowText();
+            }
+        }
+
+        public DateFormat DateFormat
+        {
+            get { return dateFormat; }
+            set
+            {
+                dateFormat = value;
+                ShowText();
+            }
+        }
+
+        public string CustomFormat
+        {
+            get { return customFormat; }
+            set
+            {
+                customFormat = value ?? "";
+                ShowText();
+            }
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            DateTime d;
+            if (TryParse(base.Text, out d))
+            {
+                value = d;
+            }
+            ShowText();
+            base.OnLeave(e);
+        }
+
+        private string Format(DateTime d)
+        {
+            return dateFormat == DateFormat.Custom && customFormat != ""
+                ? d.ToString(customFormat, CultureInfo.InvariantCulture)
+                : d.ToString("d", CultureInfo.CurrentCulture);
+        }
+
+        private bool TryParse(string s, out DateTime d)
+        {
+            return dateFormat == DateFormat.Custom && customFormat != ""
+                ? DateTime.TryParseExact(s, customFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+                : DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out d);
+        }
+
+        private void ShowText()
+        {
+            base.Text = Format(value);
+        }
+    }
+}
