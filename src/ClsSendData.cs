@@ -182,9 +182,11 @@ namespace HosServices
 
 
                     case PELBETOR.Entity.Enum.Hos.v_Gui.BHXH_CHECKIN:
+                    case PELBETOR.Entity.Enum.Hos.v_Gui.CheckIn4750:
                         returnValue = HisObj.OptionBHXH.IsNotNull() && HisObj.OptionBHXH.V_GUITUDONG_CHECKIN == PELBETOR.Entity.HosBHXH.V_GUITUDONG_CHECKIN.CoGuiTuDongHienThi;
                         break;
                     case PELBETOR.Entity.Enum.Hos.v_Gui.BHXH_GUIELOGBORDERMAU:
+                    case PELBETOR.Entity.Enum.Hos.v_Gui.HosoXML4750:
                         returnValue = HisObj.OptionBHXH.IsNotNull() && HisObj.OptionBHXH.V_GUITUDONG_HOSO == PELBETOR.Entity.HosBHXH.V_GUITUDONG_HOSO.CoGuiTuDongHienThi;
 
                         break;
