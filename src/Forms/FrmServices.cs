@@ -1331,7 +1331,7 @@ namespace HosServices.Forms
                         frmCheck3.ShowDialog(this);
                         break;
                     case "btnSoBANgoai":
-                        FrmCheckCapSo frmCheck4 = new FrmCheckCapSo("select maba as mabn,tam,dacap from current.soba", 4);
+                        FrmCheckCapSo frmCheck4 = new FrmCheckCapSo("select maba as mabn,tam,dacap from current.sobangoai", 4);
                         frmCheck4.ShowDialog(this);
                         break;
                     case "btnCauHinhCSDL":
