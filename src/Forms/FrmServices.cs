@@ -1602,7 +1602,7 @@ namespace HosServices.Forms
             string nameProcessString = ClsSendData.toNameSendData(value);
             // A button whose Name contains "btnNoSync" stops a sender: the type is recorded in
             // UserStopVGui and its process is killed. Any other button clears that mark, starts
-            // the sender and shows the tab whose name ends with the process name.
+            // the sender and shows the tab whose name ends with the sending type's name.
             if (automatical.Contains("btnNoSync"))
             {
                 if (XMsgBox.Ques("Chắc chắc {0}".toVFormat(sender.CastToModel<Control>().Text.ToHTMLBold())))
@@ -1617,7 +1617,7 @@ namespace HosServices.Forms
                     ClsSendData.UserStopVGui.Remove(value);
 
                 ClsSendData.startSend(false, vGui.Value, ClsAppRun.pathExeRuning + ".xml");
-                xtab.SelectedTabPage = xtab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Where(tab => tab.Name.endsWith(nameProcessString)).Select(tab => tab).FirstOrNew();
+                xtab.SelectedTabPage = xtab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Where(tab => tab.Name.endsWith(value.ToString())).Select(tab => tab).FirstOrNew();
             }
             StartTimer = true;
         }
