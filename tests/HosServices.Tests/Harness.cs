@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 using HosServices.Forms;
@@ -51,7 +52,22 @@ namespace HosServices.Tests
             Answers.Clear();
             Boxes.Clear();
             OnDialog = null;
+            foreach (var service in ServiceController.GetServices())
+            {
+                if (service.Status == ServiceControllerStatus.Running) service.Stop();
+                Sc("delete " + service.ServiceName);
+            }
             Exec("DROP SCHEMA IF EXISTS current CASCADE;\n" + File.ReadAllText(Path.Combine(Dir, "schema.sql")));
+        }
+
+        /// <summary>Runs the sc command on PATH (stubs/Win32's off Windows).</summary>
+        public static void Sc(string args)
+        {
+            using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sc", args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
         }
 
         public static void Exec(string sql, params object[] values)
