@@ -33,16 +33,7 @@ namespace LibraryApp
         /// </summary>
         public static NpgsqlConnection conn
         {
-            get
-            {
-                if (v_conn == null || v_conn.State != ConnectionState.Open)
-                {
-                    v_conn?.Dispose();
-                    v_conn = NewConnection();
-                    v_conn.Open();
-                }
-                return v_conn;
-            }
+            get { return Opened(ref v_conn); }
         }
 
         /// <summary>
@@ -50,16 +41,18 @@ namespace LibraryApp
         /// </summary>
         public static NpgsqlConnection conn_for_services
         {
-            get
+            get { return Opened(ref v_conn_for_services); }
+        }
+
+        private static NpgsqlConnection Opened(ref NpgsqlConnection cached)
+        {
+            if (cached == null || cached.State != ConnectionState.Open)
             {
-                if (v_conn_for_services == null || v_conn_for_services.State != ConnectionState.Open)
-                {
-                    v_conn_for_services?.Dispose();
-                    v_conn_for_services = NewConnection();
-                    v_conn_for_services.Open();
-                }
-                return v_conn_for_services;
+                cached?.Dispose();
+                cached = NewConnection();
+                cached.Open();
             }
+            return cached;
         }
 
         /// <summary>
