@@ -6,10 +6,12 @@ cd "$(dirname "$0")/.."
 port=${TEST_PGPORT:-55432}
 data=$(mktemp -d /tmp/hosservices-test-pg.XXXXXX)
 export SCM_DIR=$(mktemp -d /tmp/hosservices-test-scm.XXXXXX)
-trap 'as_pg "$PGBIN/pg_ctl" -D "$data" -m immediate stop >/dev/null 2>&1; rm -rf "$data" "$SCM_DIR"' EXIT
+out=$PWD/tests/HosServices.Tests/bin/Release/net48
+# các chương trình phụ mà test đã chạy và còn để lại cũng kết thúc theo lần chạy
+trap 'pkill -f "$out/" || true; as_pg "$PGBIN/pg_ctl" -D "$data" -m immediate stop >/dev/null 2>&1; rm -rf "$data" "$SCM_DIR"' EXIT
 pg_up "$data" "$port"
 q "$port" postgres -c 'CREATE DATABASE hosservices_test'
 q "$port" hosservices_test -f db/schema.sql
 dotnet build tests/HosServices.Tests -c Release -nologo -v q
 export TEST_PGPORT=$port PATH="$PWD/stubs/Win32:$PATH"
-xvfb-run -a mono tests/HosServices.Tests/bin/Release/net48/HosServices.Tests.exe "$@"
+xvfb-run -a mono "$out/HosServices.Tests.exe" "$@"
