@@ -24,12 +24,20 @@ namespace PELBETOR.Adapter.Common
             using (NpgsqlConnection conn = PELBETOR.ClsPostgres.ConnPgSQL.newConnOnServices)
             {
                 conn.Open();
-                using (var cmd = new NpgsqlCommand("select giatri from current.system where upper(tents) = upper(@k) limit 1", conn))
-                {
-                    cmd.Parameters.AddWithValue("k", key);
-                    object value = cmd.ExecuteScalar();
-                    return value == null || value is DBNull ? null : value.ToString();
-                }
+                return Giatri(key, conn);
+            }
+        }
+
+        /// <summary>
+        /// giatri of the row whose tents is key (case ignored) on conn, left open; null when absent.
+        /// </summary>
+        internal static string Giatri(string key, NpgsqlConnection conn)
+        {
+            using (var cmd = new NpgsqlCommand("select giatri from current.system where upper(tents) = upper(@k) limit 1", conn))
+            {
+                cmd.Parameters.AddWithValue("k", key);
+                object value = cmd.ExecuteScalar();
+                return value == null || value is DBNull ? null : value.ToString();
             }
         }
     }
@@ -88,12 +96,7 @@ namespace PELBETOR.Adapter.Common
         /// </summary>
         public static string GetThamSo(string name)
         {
-            using (var cmd = new NpgsqlCommand("select giatri from current.system where upper(tents) = upper(@k) limit 1", ClsConnection.conn_for_services))
-            {
-                cmd.Parameters.AddWithValue("k", name);
-                object value = cmd.ExecuteScalar();
-                return value == null || value is DBNull ? "" : value.ToString();
-            }
+            return HisSystemObj.Giatri(name, ClsConnection.conn_for_services) ?? "";
         }
     }
 
