@@ -1607,7 +1607,7 @@ namespace HosServices.Forms
             {
                 if (XMsgBox.Ques("Chắc chắc {0}".toVFormat(sender.CastToModel<Control>().Text.ToHTMLBold())))
                 {
-                    ClsSendData.UserStopVGui.Add(value, nameProcessString);
+                    ClsSendData.UserStopVGui[value] = nameProcessString;
                     ClsAppRun.killProcessByName(nameProcessString);
                 }
             }

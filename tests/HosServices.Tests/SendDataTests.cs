@@ -40,6 +40,12 @@ namespace HosServices.Tests
                 Assert.False(Running(CheckIn));
                 Assert.True(Running(Hoso));
 
+                Answers.Enqueue("Có");
+                Click(f, "btnNoSyncCheckIn4750");
+                Tick(f);
+                Assert.True(f.Visible && Get<bool>(f, "StartTimer"));
+                Assert.False(Running(CheckIn));
+
                 Click(f, "btnSyncCheckIn4750");
                 Assert.True(Running(CheckIn));
                 Assert.Equal("pageGuiCheckIn4750", Get<XtraTabControl>(f, "xtab").SelectedTabPage.Name);
