@@ -14,4 +14,4 @@ q "$port" postgres -c 'CREATE DATABASE hosservices_test'
 q "$port" hosservices_test -f db/schema.sql
 dotnet build tests/HosServices.Tests -c Release -nologo -v q
 export TEST_PGPORT=$port PATH="$PWD/stubs/Win32:$PATH"
-xvfb-run -a mono "$out/HosServices.Tests.exe" "$@"
+xvfb-run -a sh -c 'openbox & exec mono "$0" "$@"' "$out/HosServices.Tests.exe" "$@"

@@ -55,6 +55,31 @@ namespace HosServices.Tests
             });
         }
 
+        [Fact]
+        public void TienIchStartsProcessExplorerFoundUnderBin()
+        {
+            OnUi(() =>
+            {
+                string exe = Environment.Is64BitOperatingSystem ? "procexp64.exe" : "procexp.exe", dir = Path.Combine(Dir, "bin", "SysinternalsSuite");
+                var f = OpenMain();
+                Menu(f, "Process Explore - Theo dõi tiến trình");
+                Assert.False(PELBETOR.Common.ClsAppRun.existProcessByName(exe));
+                try
+                {
+                    Directory.CreateDirectory(dir);
+                    File.Copy(Path.Combine(Dir, "PELBETOR.SendData.exe"), Path.Combine(dir, exe));
+                    Menu(f, "Process Explore - Theo dõi tiến trình");
+                    Pump(() => PELBETOR.Common.ClsAppRun.existProcessByName(exe));
+                }
+                finally
+                {
+                    PELBETOR.Common.ClsAppRun.killProcessByName(exe);
+                    Directory.Delete(dir, true);
+                }
+                Assert.Empty(Errors);
+            });
+        }
+
         static void RegisterPostgres(bool start)
         {
             Sc("create postgresql-x64-15 binPath= \"" + Path.Combine(Dir, "PELBETOR.SendData.exe") + "\" DisplayName= \"PostgreSQL\"");
