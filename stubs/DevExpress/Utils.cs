@@ -8,17 +8,13 @@ namespace DevExpress.Utils
     public enum HorzAlignment
     {
         Default,
-        Near,
-        Center,
-        Far
+        Center
     }
 
     public enum FormatType
     {
         None,
-        Numeric,
-        DateTime,
-        Custom
+        Numeric
     }
 
     /// <summary>Display or edit format of an editor; the format type is kept.</summary>
@@ -101,20 +97,14 @@ namespace DevExpress.Utils
                 c.ForeColor = ForeColor;
         }
 
-        /// <summary>The used horizontal alignment as a middle-row ContentAlignment, null when not set.</summary>
+        /// <summary>MiddleCenter when centred text is used, else null.</summary>
         internal ContentAlignment? ContentAlign
         {
             get
             {
-                if (!Options.UseTextOptions)
-                    return null;
-                switch (TextOptions.HAlignment)
-                {
-                    case HorzAlignment.Near: return ContentAlignment.MiddleLeft;
-                    case HorzAlignment.Center: return ContentAlignment.MiddleCenter;
-                    case HorzAlignment.Far: return ContentAlignment.MiddleRight;
-                    default: return null;
-                }
+                if (Options.UseTextOptions && TextOptions.HAlignment == HorzAlignment.Center)
+                    return ContentAlignment.MiddleCenter;
+                return null;
             }
         }
     }

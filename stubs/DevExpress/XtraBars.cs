@@ -26,7 +26,7 @@ namespace DevExpress.XtraBars
             Caption = caption;
         }
 
-        public string Caption { get; set; }
+        public string Caption { get; }
 
         public event ItemClickEventHandler ItemClick;
 

@@ -12,23 +12,19 @@ namespace DevExpress.XtraEditors
     public enum ImageLocation
     {
         Default,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight
+        MiddleLeft
     }
 
     public enum DropDownArrowStyle
     {
         Default,
-        Show,
         Hide
     }
 
     public enum LabelAutoSizeMode
     {
         Default,
-        None,
-        Horizontal
+        None
     }
 
     /// <summary>Image of a button and where it sits against the text.</summary>
@@ -53,22 +49,10 @@ namespace DevExpress.XtraEditors
             get { return location; }
             set
             {
+                // Both locations put the image at the left, before the text.
                 location = value;
-                switch (value)
-                {
-                    case ImageLocation.MiddleCenter:
-                        owner.ImageAlign = ContentAlignment.MiddleCenter;
-                        owner.TextImageRelation = TextImageRelation.Overlay;
-                        break;
-                    case ImageLocation.MiddleRight:
-                        owner.ImageAlign = ContentAlignment.MiddleRight;
-                        owner.TextImageRelation = TextImageRelation.TextBeforeImage;
-                        break;
-                    default:
-                        owner.ImageAlign = ContentAlignment.MiddleLeft;
-                        owner.TextImageRelation = TextImageRelation.ImageBeforeText;
-                        break;
-                }
+                owner.ImageAlign = ContentAlignment.MiddleLeft;
+                owner.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
         }
     }
@@ -96,30 +80,14 @@ namespace DevExpress.XtraEditors
     /// <summary>A button that opens its PopupMenu below itself when clicked.</summary>
     public class DropDownButton : SimpleButton
     {
-        private DropDownArrowStyle arrowStyle;
-
         public PopupMenu DropDownControl { get; set; }
 
-        public DropDownArrowStyle DropDownArrowStyle
-        {
-            get { return arrowStyle; }
-            set { arrowStyle = value; Invalidate(); }
-        }
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
             DropDownControl?.ShowPopup(this, new Point(0, Height));
-        }
-
-        protected override void OnPaint(PaintEventArgs pevent)
-        {
-            base.OnPaint(pevent);
-            if (arrowStyle == DropDownArrowStyle.Hide)
-                return;
-            int x = Width - 14, y = Height / 2 - 2;
-            pevent.Graphics.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText,
-                new[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) });
         }
     }
 
@@ -285,9 +253,7 @@ namespace DevExpress.XtraEditors
             Properties.Appearance.Changed += (s, e) =>
             {
                 Properties.Appearance.ApplyTo(box);
-                ContentAlignment? align = Properties.Appearance.ContentAlign;
-                box.TextAlign = align == ContentAlignment.MiddleCenter ? HorizontalAlignment.Center
-                    : align == ContentAlignment.MiddleRight ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+                box.TextAlign = Properties.Appearance.ContentAlign == ContentAlignment.MiddleCenter ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             };
             box.Dock = DockStyle.Fill;
             box.TextChanged += (s, e) =>

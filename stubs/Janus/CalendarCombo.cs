@@ -1,6 +1,6 @@
 // Stand-in for Janus.Windows.CalendarCombo (Janus WinForms date box), only what HosServices uses.
 // A TextBox whose text is always Value formatted (CustomFormat, culture-independent, when DateFormat
-// is Custom, else the short date); typed text is read back into Value when the box is left.
+// is Custom, else the short date).
 using System;
 using System.Globalization;
 using System.Windows.Forms;
@@ -65,29 +65,11 @@ namespace Janus.Windows.CalendarCombo
             }
         }
 
-        protected override void OnLeave(EventArgs e)
-        {
-            DateTime d;
-            if (TryParse(base.Text, out d))
-            {
-                value = d;
-            }
-            ShowText();
-            base.OnLeave(e);
-        }
-
         private string Format(DateTime d)
         {
             return dateFormat == DateFormat.Custom && customFormat != ""
                 ? d.ToString(customFormat, CultureInfo.InvariantCulture)
                 : d.ToString("d", CultureInfo.CurrentCulture);
-        }
-
-        private bool TryParse(string s, out DateTime d)
-        {
-            return dateFormat == DateFormat.Custom && customFormat != ""
-                ? DateTime.TryParseExact(s, customFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
-                : DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out d);
         }
 
         private void ShowText()

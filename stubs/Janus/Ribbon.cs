@@ -1,6 +1,5 @@
 // Stand-in for Janus.Windows.Ribbon (Janus WinForms ribbon status bar), only what HosServices uses.
 // A StatusStrip showing each left-panel LabelCommand as a status label.
-using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -112,13 +111,5 @@ namespace Janus.Windows.Ribbon
         public SuperTipComponent SuperTipComponent { get; } = new SuperTipComponent();
 
         public bool UseCompatibleTextRendering { get; set; }
-
-        // A ToolStrip does not take its parent's font by itself; the bar shows the form's font.
-        protected override void OnParentChanged(EventArgs e)
-        {
-            base.OnParentChanged(e);
-            if (Parent != null)
-                Font = Parent.Font;
-        }
     }
 }

@@ -13,11 +13,7 @@ namespace System.ServiceProcess
     public enum ServiceControllerStatus
     {
         Stopped = 1,
-        StartPending = 2,
-        StopPending = 3,
         Running = 4,
-        ContinuePending = 5,
-        PausePending = 6,
         Paused = 7
     }
 
@@ -29,15 +25,6 @@ namespace System.ServiceProcess
         }
 
         public string ServiceName { get; }
-
-        public string DisplayName
-        {
-            get
-            {
-                string value;
-                return Read().TryGetValue("displayName", out value) && value != "" ? value : ServiceName;
-            }
-        }
 
         public ServiceControllerStatus Status
         {
@@ -132,7 +119,7 @@ namespace System.ServiceProcess
 
         private Dictionary<string, string> Read()
         {
-            if (string.IsNullOrEmpty(ServiceName) || ServiceName.IndexOf('/') >= 0 || !File.Exists(FilePath))
+            if (string.IsNullOrEmpty(ServiceName) || !File.Exists(FilePath))
             {
                 throw new InvalidOperationException("Không tìm thấy dịch vụ " + ServiceName + " trên máy này.");
             }

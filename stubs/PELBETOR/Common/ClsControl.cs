@@ -15,17 +15,12 @@ namespace PELBETOR.Common
         }
 
         /// <summary>
-        /// Sets ReadOnly of each DevExpress TextEdit or WinForms text box.
+        /// Sets ReadOnly of each DevExpress TextEdit.
         /// </summary>
-        public static void SetReadOnly(bool readOnly, params Control[] controls)
+        public static void SetReadOnly(bool readOnly, params TextEdit[] controls)
         {
-            foreach (Control control in controls)
-            {
-                if (control is TextEdit)
-                    ((TextEdit)control).ReadOnly = readOnly;
-                else if (control is TextBoxBase)
-                    ((TextBoxBase)control).ReadOnly = readOnly;
-            }
+            foreach (TextEdit control in controls)
+                control.ReadOnly = readOnly;
         }
     }
 

@@ -127,17 +127,11 @@ namespace PELBETOR.Common
         }
 
         /// <summary>
-        /// Reads "yyyy-MM-dd HH:mm:ss" (as ClsPostgres.CmdPgSQLConn.GetString writes it), then the
-        /// general invariant and current-culture forms.
+        /// Reads "yyyy-MM-dd HH:mm:ss", as ClsPostgres.CmdPgSQLConn.GetString writes it.
         /// </summary>
         public static DateTime toDateTime(this string value)
         {
-            DateTime result;
-            if (DateTime.TryParseExact(value, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
-                return result;
-            if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
-                return result;
-            return DateTime.Parse(value, CultureInfo.CurrentCulture);
+            return DateTime.ParseExact(value, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
     }
 }
