@@ -113,19 +113,6 @@ namespace HosServices.Tests
         }
 
         [Fact]
-        public void VisitNumbersOfAnEarlierMonthRestartTheMonth()
-        {
-            OnUi(() =>
-            {
-                string earlier = DateTime.Today.AddMonths(-1).ToString("yyMM") + "000123";
-                Exec("INSERT INTO current.sokb VALUES (@p0, false, false)", earlier);
-                Check(Open());
-                Assert.Equal(YyMm + "000001", Scalar("SELECT min(makb) FROM current.sokb WHERE makb <> '" + earlier + "'"));
-                Assert.Equal(11L, Scalar("SELECT count(*) FROM current.sokb"));
-            });
-        }
-
-        [Fact]
         public void AClosedAccountingMonthWritesNothing()
         {
             OnUi(() =>

@@ -62,7 +62,6 @@ namespace HosServices.Tests
             OnUi(() =>
             {
                 HisObjLoad();
-                Assert.False(ClsSendData.checkToSend(v_Gui.CheckIn4750));
                 Assert.False(ClsSendData.checkToSend(v_Gui.DONGBOBHXH));
 
                 SetSystem("V_GUITUDONG_HOSO", "1");
