@@ -88,6 +88,7 @@ namespace Janus.Windows.Ribbon
         {
             Dock = DockStyle.Bottom;
             SizingGrip = false;
+            Font = DefaultFont; // 8.25 pt, as the forms; a ToolStrip's own font is larger
             LeftPanelCommands = new CommandCollection(this);
         }
 
