@@ -97,15 +97,10 @@ namespace DevExpress.Utils
                 c.ForeColor = ForeColor;
         }
 
-        /// <summary>MiddleCenter when centred text is used, else null.</summary>
-        internal ContentAlignment? ContentAlign
+        /// <summary>True when centred text is used.</summary>
+        internal bool Centered
         {
-            get
-            {
-                if (Options.UseTextOptions && TextOptions.HAlignment == HorzAlignment.Center)
-                    return ContentAlignment.MiddleCenter;
-                return null;
-            }
+            get { return Options.UseTextOptions && TextOptions.HAlignment == HorzAlignment.Center; }
         }
     }
 }

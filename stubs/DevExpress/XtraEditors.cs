@@ -67,7 +67,6 @@ namespace DevExpress.XtraEditors
                 if (Appearance.Options.UseBackColor)
                     UseVisualStyleBackColor = false;
                 Appearance.ApplyTo(this);
-                TextAlign = Appearance.ContentAlign ?? ContentAlignment.MiddleCenter;
             };
             ImageOptions = new SimpleButtonImageOptions(this);
             ImageOptions.Location = ImageLocation.Default;
@@ -191,7 +190,7 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += (s, e) =>
             {
                 Appearance.ApplyTo(this);
-                TextAlign = Appearance.ContentAlign ?? ContentAlignment.TopLeft;
+                TextAlign = Appearance.Centered ? ContentAlignment.MiddleCenter : ContentAlignment.TopLeft;
             };
         }
 
@@ -253,7 +252,7 @@ namespace DevExpress.XtraEditors
             Properties.Appearance.Changed += (s, e) =>
             {
                 Properties.Appearance.ApplyTo(box);
-                box.TextAlign = Properties.Appearance.ContentAlign == ContentAlignment.MiddleCenter ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+                box.TextAlign = Properties.Appearance.Centered ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             };
             box.Dock = DockStyle.Fill;
             box.TextChanged += (s, e) =>
