@@ -219,6 +219,9 @@ namespace HosServices.Tests
         /// <summary>Clicks a button of the main window by its name.</summary>
         public static void Click(FrmServices f, string button) => Get<Button>(f, button).PerformClick();
 
+        /// <summary>Whether a process of that exe runs.</summary>
+        public static bool Running(string exe) => PELBETOR.Common.ClsAppRun.existProcessByName(exe);
+
         public static List<string> Errors => Boxes.Where(b => b.StartsWith("Lỗi")).ToList();
         #endregion
     }

@@ -17,8 +17,6 @@ namespace HosServices.Tests
     {
         const string CheckIn = "PELBETOR.SendCheckIn4750.exe", Hoso = "PELBETOR.SendHosoXML4750.exe";
 
-        static bool Running(string exe) => ClsAppRun.existProcessByName(exe);
-
         [Fact]
         public void SendersStartAtShownStopAndRestartByButtonAndEndWithTheWindow()
         {

@@ -63,13 +63,13 @@ namespace HosServices.Tests
                 string exe = Environment.Is64BitOperatingSystem ? "procexp64.exe" : "procexp.exe", dir = Path.Combine(Dir, "bin", "SysinternalsSuite");
                 var f = OpenMain();
                 Menu(f, "Process Explore - Theo dõi tiến trình");
-                Assert.False(PELBETOR.Common.ClsAppRun.existProcessByName(exe));
+                Assert.False(Running(exe));
                 try
                 {
                     Directory.CreateDirectory(dir);
                     File.Copy(Path.Combine(Dir, "PELBETOR.SendData.exe"), Path.Combine(dir, exe));
                     Menu(f, "Process Explore - Theo dõi tiến trình");
-                    Pump(() => PELBETOR.Common.ClsAppRun.existProcessByName(exe));
+                    Pump(() => Running(exe));
                 }
                 finally
                 {
