@@ -535,18 +535,18 @@ namespace HosServices.Forms
                 setHandle();
 
                 // Every 30 ticks the sending helpers are started again through startSendAll with
-                // false.
-                if (secondRestartSendData == 30)
+                // false. A tick that threw before the reset runs them on the next tick.
+                if (secondRestartSendData >= 30)
                 {
                     ClsSendData.startSendAll(false, ClsAppRun.pathExeRuning + ".xml");
                     secondRestartSendData = 0;
                 }
                 try
                 {
-                    // The check runs only when the counter equals the configured interval exactly,
-                    // and the counter resets only on a match. The interval is read from the box on
-                    // every tick, so an edited value applies at once.
-                    if (seconds == Convert.ToInt32(txtTgKiemTra.EditValue))
+                    // The check runs once the counter reaches the configured interval, and the
+                    // counter resets only after it succeeds. The interval is read from the box on
+                    // every tick, so an edited value, even one below the count, applies at once.
+                    if (seconds >= Convert.ToInt32(txtTgKiemTra.EditValue))
                     {
                         txtThangkt.Text = ClsPostgres.CmdPgSQLConn.GetString(" SELECT giatri FROM current.system WHERE UPPER(tents) = UPPER('THANGLV') LIMIT 1;", ClsPostgres.ConnPgSQL.newConnOnServices);
                         DateTime dt = currdate;

@@ -38,7 +38,11 @@ namespace HosServices.Tests
         {
             OnUi(() =>
             {
-                Check(Open());
+                // The interval was lowered to 1 after five ticks, below the count.
+                var f = Open();
+                Set(f, "seconds", 5);
+                Tick(f);
+                Assert.Equal(0, Get<int>(f, "seconds"));
                 var seeded = Numbers(Year, 1, 10);
                 Assert.Equal(seeded, Column("SELECT mabn FROM current.sobn ORDER BY 1"));
                 Assert.Equal(Numbers(YyMm, 1, 10), Column("SELECT makb FROM current.sokb ORDER BY 1"));
