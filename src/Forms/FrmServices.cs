@@ -560,8 +560,9 @@ namespace HosServices.Forms
                     CatchException(ex);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CatchException(ex);
             }
 
             // Runs even when the database calls above failed. A declined prompt is asked again on
