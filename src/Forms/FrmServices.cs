@@ -62,7 +62,7 @@ namespace HosServices.Forms
         static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
         [DllImport("user32.dll")]
-        private static extern bool GetWindowRect(IntPtr hWnd, ref Rectangle rect);
+        private static extern bool GetClientRect(IntPtr hWnd, ref Rectangle rect);
 
         private const uint WM_MOUSEMOVE = 0x200;
         #endregion
@@ -260,9 +260,11 @@ namespace HosServices.Forms
                             IntPtr toolbarHandle = FindWindowEx(sysPagerHandle, IntPtr.Zero, "ToolbarWindow32", null);
                             if (toolbarHandle != IntPtr.Zero)
                             {
-                                // Get the size of the toolbar area
+                                // Get the size of the toolbar area. The client RECT is 0, 0, width,
+                                // height, which a Rectangle holds as is, in the client coordinates
+                                // that WM_MOUSEMOVE takes.
                                 Rectangle toolbarRect = new Rectangle();
-                                GetWindowRect(toolbarHandle, ref toolbarRect);
+                                GetClientRect(toolbarHandle, ref toolbarRect);
 
                                 // Invalidate the toolbar area by moving the mouse over it
                                 for (int x = toolbarRect.Left; x < toolbarRect.Right; x += 5)
@@ -424,7 +426,7 @@ namespace HosServices.Forms
                                 // rights.
                                 if (ClsOSInfo.IsGreaterVISTA && e.Item.Caption == "Process Explore - dưới quyền Administrator")
                                 {
-                                    ClsAppRun.runElevateAdmin("cmd.exe /c start \"\" {0} ".toVFormat(strFile[0]));
+                                    ClsAppRun.runElevateAdmin("cmd.exe /c start \"\" \"{0}\" ".toVFormat(strFile[0]));
                                 }
                                 else
                                     Process.Start(strFile[0]);
@@ -1163,17 +1165,20 @@ namespace HosServices.Forms
         /// </summary>
         public static void SetAutoStart(string keyName, string assemblyLocation)
         {
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
-            key.SetValue(keyName, assemblyLocation);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RUN_LOCATION))
+                key.SetValue(keyName, assemblyLocation);
         }
 
         public static bool IsAutoStartEnabled(string keyName, string assemblyLocation)
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(RUN_LOCATION);
-            if (key == null)
-                return false;
+            string value;
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RUN_LOCATION))
+            {
+                if (key == null)
+                    return false;
 
-            string value = (string)key.GetValue(keyName);
+                value = (string)key.GetValue(keyName);
+            }
             if (value == null) return false;
 
             // Exact, case-sensitive comparison. A path differing only in case counts as not

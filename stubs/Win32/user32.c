@@ -39,7 +39,7 @@ intptr_t SendMessage(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lPa
 }
 
 /* No window, rectangle left untouched: 0 (failure). */
-int GetWindowRect(void *hWnd, void *lpRect)
+int GetClientRect(void *hWnd, void *lpRect)
 {
     return 0;
 }
