@@ -19,6 +19,9 @@ namespace HosServices.Tests
                 Answers.Enqueue("Có");
                 Click(f, "btnKetThuc");
                 Assert.True(f.IsDisposed);
+                // btnClick sets StartTimer = true after Close(), which starts the closed window's
+                // timer again. The program's process ends there; this test thread goes on to others.
+                Get<System.Windows.Forms.Timer>(f, "timer1").Stop();
                 Assert.Equal("Câu hỏi\tChắc chắn kết thúc không.?", Boxes[Boxes.Count - 1]);
                 Assert.Empty(Errors);
             });
