@@ -715,9 +715,9 @@ namespace HosServices.Forms
 
 
                 strSql = "  select giatri from current.system  where upper(tents) = 'NGAYLV' ";
-                NpgsqlCommand ridr = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr.Transaction = transaction;
-                string DB_NGAYLV_strDate = ridr.ExecuteScalar()?.ToString() ?? "";
+                NpgsqlCommand cmdNgaylv = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdNgaylv.Transaction = transaction;
+                string DB_NGAYLV_strDate = cmdNgaylv.ExecuteScalar()?.ToString() ?? "";
 
 
                 // This value is matched below against to_char(ngay,'yyyyMMdd'), so only a yyyyMMdd
@@ -770,25 +770,25 @@ namespace HosServices.Forms
                     // and empties tb_order and monitor. This runs only on the first check after
                     // the day changes.
                     strSql = " update current.system set giatri = :giatri where upper(tents) = 'NGAYLV' ";
-                    NpgsqlCommand __drunit1 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    __drunit1.Parameters.Add(":giatri", NpgsqlTypes.NpgsqlDbType.Text).Value = cboNgay.Text;
-                    __drunit1.Transaction = transaction;
-                    __drunit1.ExecuteNonQuery();
+                    NpgsqlCommand cmdUpdateNgaylv = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdUpdateNgaylv.Parameters.Add(":giatri", NpgsqlTypes.NpgsqlDbType.Text).Value = cboNgay.Text;
+                    cmdUpdateNgaylv.Transaction = transaction;
+                    cmdUpdateNgaylv.ExecuteNonQuery();
 
                     strSql = " update current.dmphong set succhua = 0 ";
-                    NpgsqlCommand __drunit2 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    __drunit2.Transaction = transaction;
-                    __drunit2.ExecuteNonQuery();
+                    NpgsqlCommand cmdResetPhong = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdResetPhong.Transaction = transaction;
+                    cmdResetPhong.ExecuteNonQuery();
 
                     strSql = " delete from current.tb_order ";
-                    NpgsqlCommand __drunit3 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    __drunit3.Transaction = transaction;
-                    __drunit3.ExecuteNonQuery();
+                    NpgsqlCommand cmdDeleteOrder = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdDeleteOrder.Transaction = transaction;
+                    cmdDeleteOrder.ExecuteNonQuery();
 
                     strSql = " delete from current.monitor ";
-                    NpgsqlCommand __drunit4 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    __drunit4.Transaction = transaction;
-                    __drunit4.ExecuteNonQuery();
+                    NpgsqlCommand cmdDeleteMonitor = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdDeleteMonitor.Transaction = transaction;
+                    cmdDeleteMonitor.ExecuteNonQuery();
                 }
                 #endregion ngay lv
 
@@ -799,17 +799,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  (select count(mabn) as mabn   from current.sobn   where current.isnull(tam,false) = false and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr2 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr2.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr2.Transaction = transaction;
-                bool ok = Convert.ToBoolean(ridr2.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoBN = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoBN.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoBN.Transaction = transaction;
+                bool ok = Convert.ToBoolean(cmdCheckSoBN.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(mabn) as mabn from current.sobn ";
-                    NpgsqlCommand ridr3 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr3.Transaction = transaction;
-                    string strMax = ridr3.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // The year-based seed is used only when the table is empty. Once it has rows,
                     // numbering continues from its max even after the year changes.
@@ -824,9 +824,9 @@ namespace HosServices.Forms
                     {
                         cmd = (i + 1).ToString(); //Generate
                         strSql = "insert into current.sobn (mabn,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand __drunit5 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit5.Transaction = transaction;
-                        __drunit5.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion sobn
@@ -836,21 +836,21 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  (select count(makb) as makb   from current.sokb   where current.isnull(tam,false)   = false     and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr4 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr4.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr4.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr4.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoKB = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoKB.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoKB.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoKB.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(makb) as makb  from current.sokb  where MAKB LIKE :makb";
 
-                    NpgsqlCommand ridr5 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                     // Only numbers of the current month are considered. The prefix is the
                     // two-digit year plus the month, for "06/2024" the pattern "2406%".
-                    ridr5.Parameters.Add(":makb", NpgsqlTypes.NpgsqlDbType.Text).Value = strNAM3 + strMonth + "%";
-                    ridr5.Transaction = transaction;
-                    string strMax = ridr5.ExecuteScalar()?.ToString() ?? "";
+                    cmdMax.Parameters.Add(":makb", NpgsqlTypes.NpgsqlDbType.Text).Value = strNAM3 + strMonth + "%";
+                    cmdMax.Transaction = transaction;
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // Visit numbers are yyMM followed by six digits. For "06/2024" the seed is
                     // 2406000000.
@@ -874,9 +874,9 @@ namespace HosServices.Forms
                         // the number is padded back to 10 digits, "0506000001".
                         cmd = (i + 1).ToString().PadLeft(10, '0');
                         strSql = " insert into current.sokb (makb,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand __drunit6 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit6.Transaction = transaction;
-                        __drunit6.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion socTT
@@ -886,17 +886,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(maba) as maba    from current.soba    where current.isnull(tam,false) = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr6 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr6.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr6.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr6.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoBA = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoBA.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoBA.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoBA.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(maba) as maba from current.soba ";
-                    NpgsqlCommand ridr7 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr7.Transaction = transaction;
-                    string strMax = ridr7.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // Same seeding and inclusive count as the patient numbers above.
                     long max = Convert.ToInt64(strNAM + "000000");
@@ -907,9 +907,9 @@ namespace HosServices.Forms
                     {
                         cmd = (i + 1).ToString();
                         strSql = " insert into current.soba (maba,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand __drunit7 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit7.Transaction = transaction;
-                        __drunit7.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion maba
@@ -919,17 +919,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(maba) as maba    from current.sobangoai    where current.isnull(tam,false) = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr8 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr8.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr8.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr8.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoBANgoai = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoBANgoai.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoBANgoai.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoBANgoai.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(maba) as maba from current.sobangoai ";
-                    NpgsqlCommand ridr9 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr9.Transaction = transaction;
-                    string strMax = ridr9.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // Same seeding and inclusive count as the patient numbers above.
                     long max = Convert.ToInt64(strNAM + "000000");
@@ -941,9 +941,9 @@ namespace HosServices.Forms
                     {
                         cmd = (i + 1).ToString();
                         string strSql2 = " insert into current.sobangoai(maba,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand __drunit8 = new NpgsqlCommand(strSql2, ClsConnection.conn_for_services);
-                        __drunit8.Transaction = transaction;
-                        __drunit8.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql2, ClsConnection.conn_for_services);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion maba ngoai
@@ -953,17 +953,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(socv) as socv    from current.socv    where current.isnull(tam,false)   = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr10 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr10.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr10.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr10.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoCV = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoCV.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoCV.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoCV.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(socv) as socv from current.socv ";
-                    NpgsqlCommand ridr11 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr11.Transaction = transaction;
-                    string strMax = ridr11.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // Same seeding and inclusive count as the patient numbers above.
                     long max = Convert.ToInt64(strNAM + "000000");
@@ -974,9 +974,9 @@ namespace HosServices.Forms
                     {
                         cmd = (i + 1).ToString();
                         strSql = " insert into current.socv (socv,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand __drunit9 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit9.Transaction = transaction;
-                        __drunit9.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion socv
@@ -986,17 +986,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(soluutru) as soluutru    from  current.soluutru    where current.isnull(tam,false)   = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr12 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr12.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr12.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr12.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoLuuTru = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoLuuTru.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoLuuTru.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoLuuTru.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(soluutru) as soluutru from current.soluutru ";
-                    NpgsqlCommand ridr13 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr13.Transaction = transaction;
-                    string objValue = ridr13.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // The stt serial is the part of the max after the first strNAM.Length
                     // characters. With strNAM "2024" and max 2024000125, the next row is
@@ -1019,10 +1019,10 @@ namespace HosServices.Forms
                         cmd = (i + 1).ToString();
                         intNumberSeri += 1;
                         strSql = " insert into current.soluutru(soluutru,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
-                        NpgsqlCommand __drunit10 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit10.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
-                        __drunit10.Transaction = transaction;
-                        __drunit10.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion soluutru
@@ -1033,17 +1033,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(soluutru) as soluutru    from  current.soluutrungoai    where current.isnull(tam,false)   = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr14 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr14.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr14.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr14.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoLuuTruNgoai = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoLuuTruNgoai.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoLuuTruNgoai.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoLuuTruNgoai.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(soluutru) as soluutru from current.soluutrungoai ";
-                    NpgsqlCommand ridr15 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr15.Transaction = transaction;
-                    string objValue = ridr15.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     long intNumber = 0, intNumberSeri = 0;
                     if (objValue != "")
@@ -1062,10 +1062,10 @@ namespace HosServices.Forms
                         cmd = (i + 1).ToString();
                         intNumberSeri += 1;
                         strSql = " insert into current.soluutrungoai(soluutru,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
-                        NpgsqlCommand __drunit11 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit11.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
-                        __drunit11.Transaction = transaction;
-                        __drunit11.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion soluutru ngoai
@@ -1075,17 +1075,17 @@ namespace HosServices.Forms
                 strSql = "  select :mindata >  ( select count(socs) as socs    from  current.socs    where current.isnull(tam,false)   = false      and current.isnull(dacap,false) = false  )  ";
 
                 //Kiểm tra điều kiện cấp thêm từ CSDL
-                NpgsqlCommand ridr16 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr16.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
-                ridr16.Transaction = transaction;
-                ok = Convert.ToBoolean(ridr16.ExecuteScalar());
+                NpgsqlCommand cmdCheckSoCS = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdCheckSoCS.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
+                cmdCheckSoCS.Transaction = transaction;
+                ok = Convert.ToBoolean(cmdCheckSoCS.ExecuteScalar());
                 cmd = "";
                 if (ok)
                 {
                     strSql = " select max(socs) as socs from current.socs ";
-                    NpgsqlCommand ridr17 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    ridr17.Transaction = transaction;
-                    string objValue = ridr17.ExecuteScalar()?.ToString() ?? "";
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdMax.Transaction = transaction;
+                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     long intNumber = 0, intNumberSeri = 0;
                     if (objValue != "")
@@ -1104,10 +1104,10 @@ namespace HosServices.Forms
                         cmd = (i + 1).ToString();
                         intNumberSeri += 1;
                         strSql = " insert into current.socs(socs,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
-                        NpgsqlCommand __drunit12 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                        __drunit12.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
-                        __drunit12.Transaction = transaction;
-                        __drunit12.ExecuteNonQuery();
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                        cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
+                        cmdInsert.Transaction = transaction;
+                        cmdInsert.ExecuteNonQuery();
                     }
                 }
                 #endregion socs
@@ -1116,17 +1116,17 @@ namespace HosServices.Forms
 
                 // Adds a ngaylv row for the working day and accounting month when none exists yet.
                 strSql = "  select ngay from current.ngaylv  where to_char(ngay,'yyyyMMdd') = '" + ngaylv.ToString() + "'   and thang = :thang";
-                NpgsqlCommand ridr18 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                ridr18.Parameters.Add(":thang", NpgsqlTypes.NpgsqlDbType.Text).Value = thang;
-                string strReturn = ridr18.ExecuteScalar()?.ToString() ?? "";
+                NpgsqlCommand cmdFindNgaylv = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                cmdFindNgaylv.Parameters.Add(":thang", NpgsqlTypes.NpgsqlDbType.Text).Value = thang;
+                string strReturn = cmdFindNgaylv.ExecuteScalar()?.ToString() ?? "";
                 if (strReturn == "")
                 {
                     strSql = " insert into current.ngaylv(ngay,dakhoa,thang)  values(:ngay,false,:thang)";
-                    NpgsqlCommand drunit13 = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
-                    drunit13.Parameters.Add(":ngay", NpgsqlTypes.NpgsqlDbType.Date).Value = cboNgay.Value;
-                    drunit13.Parameters.Add(":thang", NpgsqlTypes.NpgsqlDbType.Text).Value = thang;
-                    drunit13.Transaction = transaction;
-                    drunit13.ExecuteNonQuery();
+                    NpgsqlCommand cmdInsertNgaylv = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
+                    cmdInsertNgaylv.Parameters.Add(":ngay", NpgsqlTypes.NpgsqlDbType.Date).Value = cboNgay.Value;
+                    cmdInsertNgaylv.Parameters.Add(":thang", NpgsqlTypes.NpgsqlDbType.Text).Value = thang;
+                    cmdInsertNgaylv.Transaction = transaction;
+                    cmdInsertNgaylv.ExecuteNonQuery();
                 }
                 #endregion
 
