@@ -551,8 +551,7 @@ namespace HosServices.Forms
                     if (seconds >= Convert.ToInt32(txtTgKiemTra.EditValue))
                     {
                         txtThangkt.Text = ClsPostgres.CmdPgSQLConn.GetString(" SELECT giatri FROM current.system WHERE UPPER(tents) = UPPER('THANGLV') LIMIT 1;", ClsPostgres.ConnPgSQL.newConnOnServices);
-                        DateTime dt = currdate;
-                        cboNgay.Value = dt;
+                        cboNgay.Value = currdate;
                         CheckBenhAn();
                         seconds = 0;
                     }
@@ -679,12 +678,12 @@ namespace HosServices.Forms
             bool thangOk = true;
             try
             {
-                string thangkt_currect_database = ClsPostgres.CmdPgSQLConn.GetString("SELECT giatri FROM current.system WHERE tents = 'thanglv' LIMIT 1;", ClsPostgres.ConnPgSQL.newConnOnServices);
+                string thangkt_current_database = ClsPostgres.CmdPgSQLConn.GetString("SELECT giatri FROM current.system WHERE tents = 'thanglv' LIMIT 1;", ClsPostgres.ConnPgSQL.newConnOnServices);
 
                 string strCmd = "";
                 strCmd += " SELECT CAST(LOCALTIMESTAMP AS DATE) <= CAST(kt.ngaykt AS DATE) ";
                 strCmd += " FROM current.thangkt AS kt ";
-                strCmd += " WHERE kt.thang = '" + (thangkt_currect_database ?? "").Replace("'", "''") + "'";
+                strCmd += " WHERE kt.thang = '" + (thangkt_current_database ?? "").Replace("'", "''") + "'";
                 strCmd += " LIMIT 1; ";
                 string ok = ClsPostgres.CmdPgSQLConn.GetString(strCmd, ClsPostgres.ConnPgSQL.newConnOnServices);
 
@@ -745,14 +744,14 @@ namespace HosServices.Forms
 
 
                 strNAM = thang.Substring(3, 4);
-                string strNAM3 = thang.Substring(5, 2);
+                string strNAMShort = thang.Substring(5, 2);
 
                 // When the sokytucapso setting parses to a number above 0, pools are seeded with
                 // the two-digit year instead of the four-digit one, e.g. 24000000 instead of
                 // 2024000000. A missing or non-numeric setting keeps the four-digit year.
                 if (longSoKyTuCapSo > 0)
                 {
-                    strNAM = strNAM3;
+                    strNAM = strNAMShort;
                 }
 
                 #endregion
@@ -848,7 +847,7 @@ namespace HosServices.Forms
                     NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                     // Only numbers of the current month are considered. The prefix is the
                     // two-digit year plus the month, for "06/2024" the pattern "2406%".
-                    cmdMax.Parameters.Add(":makb", NpgsqlTypes.NpgsqlDbType.Text).Value = strNAM3 + strMonth + "%";
+                    cmdMax.Parameters.Add(":makb", NpgsqlTypes.NpgsqlDbType.Text).Value = strNAMShort + strMonth + "%";
                     cmdMax.Transaction = transaction;
                     string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
@@ -879,7 +878,7 @@ namespace HosServices.Forms
                         cmdInsert.ExecuteNonQuery();
                     }
                 }
-                #endregion socTT
+                #endregion sokb
 
                 #region Số BA
                 strSql = "";
@@ -940,8 +939,8 @@ namespace HosServices.Forms
                     for (long i = max; i <= max + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
                         cmd = (i + 1).ToString();
-                        string strSql2 = " insert into current.sobangoai(maba,tam,dacap)  values('" + cmd + "',false,false)";
-                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql2, ClsConnection.conn_for_services);
+                        strSql = " insert into current.sobangoai(maba,tam,dacap)  values('" + cmd + "',false,false)";
+                        NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
                     }
@@ -1012,7 +1011,7 @@ namespace HosServices.Forms
                     else
                     {
                         intNumber = Convert.ToInt64(strNAM + "000000");
-                        intNumberSeri = Convert.ToInt64("000000");
+                        intNumberSeri = 0;
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
@@ -1055,7 +1054,7 @@ namespace HosServices.Forms
                     else
                     {
                         intNumber = Convert.ToInt64(strNAM + "000000");
-                        intNumberSeri = Convert.ToInt64("000000");
+                        intNumberSeri = 0;
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
@@ -1097,7 +1096,7 @@ namespace HosServices.Forms
                     else
                     {
                         intNumber = Convert.ToInt64(strNAM + "000000");
-                        intNumberSeri = Convert.ToInt64("000000");
+                        intNumberSeri = 0;
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
