@@ -488,11 +488,11 @@ namespace HosServices.Forms
 
                 objCheckHospitalServices = new ClsWinServices("CheckHospitalServices", "Kiem tra MIRORIA.Hospital Services", ClsExtensionMethods.forceCombinePath(ClsAppRun.pathDirExeRunning, "PELBETOR.WS.CheckHospitalServices.exe"));
 
-                IntPtr nIntPtr = GetSystemMenu(Handle, false);
-                int n = GetMenuItemCount(nIntPtr);
+                IntPtr hMenu = GetSystemMenu(Handle, false);
+                int menuItemCount = GetMenuItemCount(hMenu);
                 // Removes the last item of the window's system menu by position, not by command
                 // id.
-                RemoveMenu(nIntPtr, n - 1, MF_BYPOSITION);
+                RemoveMenu(hMenu, menuItemCount - 1, MF_BYPOSITION);
 
                 // The logon auto-start entry is written only on the machine that hosts PostgreSQL,
                 // and only when it is missing or holds another path.
@@ -638,13 +638,10 @@ namespace HosServices.Forms
         {
             get
             {
-                bool result = false;
                 if (!PostgresInstalled)
                     return false;
 
-                result = IsLocalIpAddress(ClsConnection.Server);
-
-                return result;
+                return IsLocalIpAddress(ClsConnection.Server);
             }
         }
 
@@ -1411,13 +1408,13 @@ namespace HosServices.Forms
 
             #region Set Enabled
             // A button counts as an edit button when its Name occurs inside this string.
-            var btnChinh = ".btnBoQua.btnLuu.";
+            var btnEditNames = ".btnBoQua.btnLuu.";
             xGrpBtn.Controls.Cast<Control>()
-                    .Where(btn => btnChinh.Contains(btn.Name).IsTrue())
+                    .Where(btn => btnEditNames.Contains(btn.Name).IsTrue())
                     .ForEachIfNotNull(btn => btn.Enabled = statusEditBool);
 
             xGrpBtn.Controls.Cast<Control>()
-                    .Where(btn => btnChinh.Contains(btn.Name).IsFasle())
+                    .Where(btn => btnEditNames.Contains(btn.Name).IsFasle())
                     .ForEachIfNotNull(btn => btn.Enabled = !statusEditBool);
             #endregion
 
@@ -1428,12 +1425,12 @@ namespace HosServices.Forms
             #region set Active đồng bộ theo thiết lập đồng bộ
             if (statusEditBool.IsFasle())
             {
-                foreach (var item in Enum.GetValues(typeof(v_Gui)))
+                foreach (v_Gui item in Enum.GetValues(typeof(v_Gui)))
                 {
                     ListSyncButton.Where(x => x.Name.forceContains(item.ToString())).
                         ForEachIfNotNull(x =>
                     {
-                        x.Enabled = ClsSendData.checkToSend((v_Gui)item);
+                        x.Enabled = ClsSendData.checkToSend(item);
                     });
                 }
             }
@@ -1485,9 +1482,9 @@ namespace HosServices.Forms
         /// </summary>
         private void setHandle()
         {
-            foreach (var item in Enum.GetValues(typeof(v_Gui)))
+            foreach (v_Gui item in Enum.GetValues(typeof(v_Gui)))
             {
-                List<Process> lstProcess = ClsAppRun.getListProcessByName(ClsSendData.toNameSendData((v_Gui)item));
+                List<Process> lstProcess = ClsAppRun.getListProcessByName(ClsSendData.toNameSendData(item));
 
                 if (ClsExtensionMethods.IsNotNull(lstProcess) && lstProcess.Count > 0)
                 {
@@ -1495,9 +1492,9 @@ namespace HosServices.Forms
                     {
                         if ((process.MainWindowTitle ?? "") != "")
                         {
-                            if (dicHandle.ContainsKey((v_Gui)item))
+                            if (dicHandle.ContainsKey(item))
                             {
-                                ClsAppRun.setHandle(process, dicHandle[(v_Gui)item].Handle);
+                                ClsAppRun.setHandle(process, dicHandle[item].Handle);
                             }
                         }
                     }
@@ -1536,12 +1533,12 @@ namespace HosServices.Forms
             // failure here is shown but does not skip the service check below.
             try
             {
-                foreach (var item in Enum.GetValues(typeof(v_Gui)))
+                foreach (v_Gui item in Enum.GetValues(typeof(v_Gui)))
                 {
                     ListSyncButton.Where(x => x.Name.forceContains(item.ToString())).
                         ForEachIfNotNull(x =>
                         {
-                            x.Enabled = ClsSendData.checkToSend((v_Gui)item);
+                            x.Enabled = ClsSendData.checkToSend(item);
                         });
                 }
                 ClsSendData.startSendAll(true, ClsAppRun.pathExeRuning + ".xml");
@@ -1603,12 +1600,12 @@ namespace HosServices.Forms
                 return;
 
             v_Gui value = vGui.Value;
-            string automatical = sender.CastToModel<Control>().Name;
+            string btnName = sender.CastToModel<Control>().Name;
             string nameProcessString = ClsSendData.toNameSendData(value);
             // A button whose Name contains "btnNoSync" stops a sender: the type is recorded in
             // UserStopVGui and its process is killed. Any other button clears that mark, starts
             // the sender and shows the tab whose name ends with the sending type's name.
-            if (automatical.Contains("btnNoSync"))
+            if (btnName.Contains("btnNoSync"))
             {
                 if (XMsgBox.Ques("Chắc chắc {0}".toVFormat(sender.CastToModel<Control>().Text.ToHTMLBold())))
                 {
@@ -1621,8 +1618,8 @@ namespace HosServices.Forms
                 if (ClsSendData.UserStopVGui.ContainsKey(value))
                     ClsSendData.UserStopVGui.Remove(value);
 
-                ClsSendData.startSend(false, vGui.Value, ClsAppRun.pathExeRuning + ".xml");
-                xtab.SelectedTabPage = xtab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Where(tab => tab.Name.endsWith(value.ToString())).Select(tab => tab).FirstOrNew();
+                ClsSendData.startSend(false, value, ClsAppRun.pathExeRuning + ".xml");
+                xtab.SelectedTabPage = xtab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Where(tab => tab.Name.endsWith(value.ToString())).FirstOrNew();
             }
             StartTimer = true;
         }
