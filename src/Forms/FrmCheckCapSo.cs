@@ -35,7 +35,7 @@ namespace HosServices.Forms
 		[DllImport("User32", EntryPoint="GetMenuItemCount")]
 		private static extern System.Int32 GetMenuItemCount(System.IntPtr hWnd);
 		private const System.Int32 MF_BYPOSITION = 0x400;
-		private string strTableName = "";
+		private string strSqlSelect = "";
 		private int loai = 0;
 		private string strSQLDelete = "";
 		private string strFieldDelete = "";
@@ -44,10 +44,10 @@ namespace HosServices.Forms
 		#endregion
 		#region Constructor
 		/// <summary>
-		/// pTableName is run as the whole select text. Its result must have a "sobn" column,
+		/// pSqlSelect is run as the whole select text. Its result must have a "sobn" column,
 		/// because Load sets that column's caption and the single delete reads it.
 		/// </summary>
-		public FrmCheckCapSo(string pTableName, int pLoai)
+		public FrmCheckCapSo(string pSqlSelect, int pLoai)
 		{
 			InitializeComponent();
 			//--Disable nút Close
@@ -56,9 +56,9 @@ namespace HosServices.Forms
 			// With MF_BYPOSITION, the count minus one is the position of the last system-menu
 			// item. The form is then closed through btnKetThuc or Escape, since it is the
 			// CancelButton.
-			System.Int32 result = RemoveMenu(hMenu, menuItemCount - 1, MF_BYPOSITION);
+			RemoveMenu(hMenu, menuItemCount - 1, MF_BYPOSITION);
 			//-----------------------
-			strTableName = pTableName;
+			strSqlSelect = pSqlSelect;
 			loai = pLoai;
 		}
 		#endregion
@@ -66,8 +66,7 @@ namespace HosServices.Forms
 		#region Method
 		private System.Data.DataTable GetCapSo()
 		{
-			var str = strTableName;
-			NpgsqlCommand SqlComm = new NpgsqlCommand(str, ClsConnection.conn);
+			NpgsqlCommand SqlComm = new NpgsqlCommand(strSqlSelect, ClsConnection.conn);
 			NpgsqlDataAdapter Adapter = new NpgsqlDataAdapter();
 			Adapter.SelectCommand = SqlComm;
 			DataTable dtbl = new DataTable();
