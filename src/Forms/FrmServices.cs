@@ -705,7 +705,7 @@ namespace HosServices.Forms
             NpgsqlTransaction transaction = ClsConnection.conn_for_services.BeginTransaction();
             try
             {
-                string cmd = "";
+                string strNumber = "";
 
                 string strSql = "";
 
@@ -799,7 +799,7 @@ namespace HosServices.Forms
                 cmdCheckSoBN.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoBN.Transaction = transaction;
                 bool ok = Convert.ToBoolean(cmdCheckSoBN.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(mabn) as mabn from current.sobn ";
@@ -818,8 +818,8 @@ namespace HosServices.Forms
                     // to 2024000501.
                     for (long i = max; i <= max + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString(); //Generate
-                        strSql = "insert into current.sobn (mabn,tam,dacap)  values('" + cmd + "',false,false)";
+                        strNumber = (i + 1).ToString(); //Generate
+                        strSql = "insert into current.sobn (mabn,tam,dacap)  values('" + strNumber + "',false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
@@ -836,7 +836,7 @@ namespace HosServices.Forms
                 cmdCheckSoKB.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoKB.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoKB.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(makb) as makb  from current.sokb  where MAKB LIKE :makb";
@@ -868,8 +868,8 @@ namespace HosServices.Forms
                     {
                         // Passing through long drops leading zeros (year 2005 gives 506000001), so
                         // the number is padded back to 10 digits, "0506000001".
-                        cmd = (i + 1).ToString().PadLeft(10, '0');
-                        strSql = " insert into current.sokb (makb,tam,dacap)  values('" + cmd + "',false,false)";
+                        strNumber = (i + 1).ToString().PadLeft(10, '0');
+                        strSql = " insert into current.sokb (makb,tam,dacap)  values('" + strNumber + "',false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
@@ -886,7 +886,7 @@ namespace HosServices.Forms
                 cmdCheckSoBA.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoBA.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoBA.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(maba) as maba from current.soba ";
@@ -901,8 +901,8 @@ namespace HosServices.Forms
 
                     for (long i = max; i <= max + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
-                        strSql = " insert into current.soba (maba,tam,dacap)  values('" + cmd + "',false,false)";
+                        strNumber = (i + 1).ToString();
+                        strSql = " insert into current.soba (maba,tam,dacap)  values('" + strNumber + "',false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
@@ -919,7 +919,7 @@ namespace HosServices.Forms
                 cmdCheckSoBANgoai.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoBANgoai.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoBANgoai.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(maba) as maba from current.sobangoai ";
@@ -935,8 +935,8 @@ namespace HosServices.Forms
                     }
                     for (long i = max; i <= max + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
-                        strSql = " insert into current.sobangoai(maba,tam,dacap)  values('" + cmd + "',false,false)";
+                        strNumber = (i + 1).ToString();
+                        strSql = " insert into current.sobangoai(maba,tam,dacap)  values('" + strNumber + "',false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
@@ -953,7 +953,7 @@ namespace HosServices.Forms
                 cmdCheckSoCV.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoCV.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoCV.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(socv) as socv from current.socv ";
@@ -968,8 +968,8 @@ namespace HosServices.Forms
 
                     for (long i = max; i <= max + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
-                        strSql = " insert into current.socv (socv,tam,dacap)  values('" + cmd + "',false,false)";
+                        strNumber = (i + 1).ToString();
+                        strSql = " insert into current.socv (socv,tam,dacap)  values('" + strNumber + "',false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Transaction = transaction;
                         cmdInsert.ExecuteNonQuery();
@@ -986,7 +986,7 @@ namespace HosServices.Forms
                 cmdCheckSoLuuTru.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoLuuTru.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoLuuTru.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(soluutru) as soluutru from current.soluutru ";
@@ -1012,9 +1012,9 @@ namespace HosServices.Forms
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
+                        strNumber = (i + 1).ToString();
                         intNumberSeri += 1;
-                        strSql = " insert into current.soluutru(soluutru,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
+                        strSql = " insert into current.soluutru(soluutru,nam,stt,tam,dacap)  values('" + strNumber + "',:nam," + intNumberSeri.ToString() + ",false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
                         cmdInsert.Transaction = transaction;
@@ -1033,7 +1033,7 @@ namespace HosServices.Forms
                 cmdCheckSoLuuTruNgoai.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoLuuTruNgoai.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoLuuTruNgoai.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(soluutru) as soluutru from current.soluutrungoai ";
@@ -1055,9 +1055,9 @@ namespace HosServices.Forms
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
+                        strNumber = (i + 1).ToString();
                         intNumberSeri += 1;
-                        strSql = " insert into current.soluutrungoai(soluutru,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
+                        strSql = " insert into current.soluutrungoai(soluutru,nam,stt,tam,dacap)  values('" + strNumber + "',:nam," + intNumberSeri.ToString() + ",false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
                         cmdInsert.Transaction = transaction;
@@ -1075,7 +1075,7 @@ namespace HosServices.Forms
                 cmdCheckSoCS.Parameters.Add(":mindata", NpgsqlTypes.NpgsqlDbType.Bigint).Value = Convert.ToInt64(txtMinData.EditValue);
                 cmdCheckSoCS.Transaction = transaction;
                 ok = Convert.ToBoolean(cmdCheckSoCS.ExecuteScalar());
-                cmd = "";
+                strNumber = "";
                 if (ok)
                 {
                     strSql = " select max(socs) as socs from current.socs ";
@@ -1097,9 +1097,9 @@ namespace HosServices.Forms
                     }
                     for (long i = intNumber; i <= intNumber + Convert.ToInt64(txtDataIns.EditValue); i++)
                     {
-                        cmd = (i + 1).ToString();
+                        strNumber = (i + 1).ToString();
                         intNumberSeri += 1;
-                        strSql = " insert into current.socs(socs,nam,stt,tam,dacap)  values('" + cmd + "',:nam," + intNumberSeri.ToString() + ",false,false)";
+                        strSql = " insert into current.socs(socs,nam,stt,tam,dacap)  values('" + strNumber + "',:nam," + intNumberSeri.ToString() + ",false,false)";
                         NpgsqlCommand cmdInsert = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                         cmdInsert.Parameters.Add(":nam", NpgsqlTypes.NpgsqlDbType.Integer).Value = Convert.ToInt32(strNAM);
                         cmdInsert.Transaction = transaction;
