@@ -992,7 +992,7 @@ namespace HosServices.Forms
                     strSql = " select max(soluutru) as soluutru from current.soluutru ";
                     NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                     cmdMax.Transaction = transaction;
-                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     // The stt serial is the part of the max after the first strNAM.Length
                     // characters. With strNAM "2024" and max 2024000125, the next row is
@@ -1000,10 +1000,10 @@ namespace HosServices.Forms
                     // sokytucapso setting. A stored max no longer than strNAM gives an empty
                     // serial, which throws and rolls back the check.
                     long intNumber = 0, intNumberSeri = 0;
-                    if (objValue != "")
+                    if (strMax != "")
                     {
-                        intNumber = Convert.ToInt64(objValue);
-                        intNumberSeri = Convert.ToInt64(objValue.Substring(strNAM.Length, objValue.Length - strNAM.Length));
+                        intNumber = Convert.ToInt64(strMax);
+                        intNumberSeri = Convert.ToInt64(strMax.Substring(strNAM.Length, strMax.Length - strNAM.Length));
                     }
                     else
                     {
@@ -1039,14 +1039,14 @@ namespace HosServices.Forms
                     strSql = " select max(soluutru) as soluutru from current.soluutrungoai ";
                     NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                     cmdMax.Transaction = transaction;
-                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     long intNumber = 0, intNumberSeri = 0;
-                    if (objValue != "")
+                    if (strMax != "")
                     {
-                        intNumber = Convert.ToInt64(objValue);
+                        intNumber = Convert.ToInt64(strMax);
                         // Same serial rule as the inpatient archive numbers above.
-                        intNumberSeri = Convert.ToInt64(objValue.Substring(strNAM.Length, objValue.Length - strNAM.Length));
+                        intNumberSeri = Convert.ToInt64(strMax.Substring(strNAM.Length, strMax.Length - strNAM.Length));
                     }
                     else
                     {
@@ -1081,14 +1081,14 @@ namespace HosServices.Forms
                     strSql = " select max(socs) as socs from current.socs ";
                     NpgsqlCommand cmdMax = new NpgsqlCommand(strSql, ClsConnection.conn_for_services);
                     cmdMax.Transaction = transaction;
-                    string objValue = cmdMax.ExecuteScalar()?.ToString() ?? "";
+                    string strMax = cmdMax.ExecuteScalar()?.ToString() ?? "";
 
                     long intNumber = 0, intNumberSeri = 0;
-                    if (objValue != "")
+                    if (strMax != "")
                     {
-                        intNumber = Convert.ToInt64(objValue);
+                        intNumber = Convert.ToInt64(strMax);
                         // Same serial rule as the archive numbers above.
-                        intNumberSeri = Convert.ToInt64(objValue.Substring(strNAM.Length, objValue.Length - strNAM.Length));
+                        intNumberSeri = Convert.ToInt64(strMax.Substring(strNAM.Length, strMax.Length - strNAM.Length));
                     }
                     else
                     {
